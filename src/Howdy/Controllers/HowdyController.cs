@@ -60,6 +60,8 @@ namespace Howdy.Controllers
         public void PlaceOrder(string jsonOrder)
         {
             Order o = JsonConvert.DeserializeObject<Order>(jsonOrder);
+            db.Orders.Add(o);
+            db.SaveChanges();
 
         }
 

@@ -122,7 +122,7 @@ namespace Howdy.Controllers
                 // extract only the fielname
                 var fileName = Path.GetFileName(file.FileName);
                 // store the file inside ~/project folder(Img)
-                var path = Path.Combine(Server.MapPath("~\\images\\Categories"), fileName);
+                var path = Path.Combine(Server.MapPath("~/images/Categories"), fileName);
                 file.SaveAs(path);
                 var Name = Request["cname"];
                 var code = int.Parse(Request["code"]);
@@ -156,7 +156,7 @@ namespace Howdy.Controllers
                 // extract only the fielname
                 var fileName = Path.GetFileName(file.FileName);
                 // store the file inside ~/project folder(Img)
-                var path = Path.Combine(Server.MapPath("~\\images\\products"), fileName);
+                var path = Path.Combine(Server.MapPath("~/images/products"), fileName);
                 file.SaveAs(path);
                 var Name = Request["pname"];
                 var desc = Request["desc"];
@@ -218,7 +218,7 @@ namespace Howdy.Controllers
 
             var fileName = Path.GetFileName(file.FileName);
             // store the file inside ~/project folder(Img)
-            var path = Path.Combine(Server.MapPath("~\\images\\products"), fileName);
+            var path = Path.Combine(Server.MapPath("~/images/products"), fileName);
             file.SaveAs(path);
 
             Item p = db.Items.Find(code);
@@ -228,6 +228,7 @@ namespace Howdy.Controllers
             var discount = int.Parse(Request["dis"]);
             var op = Request["option"];
             Category c = db.Categories.First(x => x.Cat_Name == op);
+            p.Cat_Id = c.Cat_Id;
             p.Cat_Name = c.Cat_Name;
             p.Name = Name;
             p.Description = desc;
@@ -250,7 +251,7 @@ namespace Howdy.Controllers
                 // extract only the fielname
                 var fileName = Path.GetFileName(file.FileName);
                 // store the file inside ~/project folder(Img)
-                var path = Path.Combine(Server.MapPath("~\\images\\Categories"), fileName);
+                var path = Path.Combine(Server.MapPath("~/images/Categories"), fileName);
                 file.SaveAs(path);
                 var Name = Request["cname"];
 

@@ -7,17 +7,17 @@ namespace OROTA.Models
 {
     public class PaidOrder
     {
-        public int table_no;
-        public int t_bill;
-        public List<placedItems> pi;
+        public int table_no { get; set; }
+        public int t_bill { get; set; }
+        public List<placedItems> pi { get; set; }
 
     }
     public class placedItems
     {
-        public string item_name;
-        public int item_qty;
-        public int qty_price;
-        public int item_id;
+        public string item_name { get; set; }
+        public int item_qty { get; set; }
+        public int qty_price { get; set; }
+        public int item_id { get; set; }
 
 
     }
