@@ -12,7 +12,21 @@ namespace Howdy.Controllers
     {
 
         HowdyEntities db = new HowdyEntities();
-       
+        static readonly string[] imageTypes = { ".jpg", ".jpeg", ".png", ".gif" };
+
+        /*Only the signed-in admin opens these pages; the ordering app places orders without signing in*/
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            var open = new[] { "Login", "ApproveLogin", "Logout", "PlaceOrder" };
+            if (Session["name"] == null && !open.Contains(filterContext.ActionDescriptor.ActionName))
+                filterContext.Result = RedirectToAction("Login");
+        }
+
+        /*Only images are stored in the web-served images folder*/
+        static bool IsImage(HttpPostedFileBase file)
+        {
+            return file != null && imageTypes.Contains(Path.GetExtension(file.FileName).ToLowerInvariant());
+        }
 
         [HttpGet]
         public ActionResult Login()
@@ -75,6 +89,7 @@ namespace Howdy.Controllers
         }
         public ActionResult Logout()
         {
+            Session.Clear();
             return RedirectToAction("Login");
         }
 
@@ -116,7 +131,7 @@ namespace Howdy.Controllers
         public ActionResult add_cat(HttpPostedFileBase file)
         {
 
-            if (file != null)
+            if (IsImage(file))
             {
 
                 // extract only the fielname
@@ -150,7 +165,7 @@ namespace Howdy.Controllers
         public ActionResult add_product(HttpPostedFileBase file)
         {
 
-            if (file != null)
+            if (IsImage(file))
             {
 
                 // extract only the fielname
@@ -216,10 +231,13 @@ namespace Howdy.Controllers
 
 
 
-            var fileName = Path.GetFileName(file.FileName);
-            // store the file inside ~/project folder(Img)
-            var path = Path.Combine(Server.MapPath("~/images/products"), fileName);
-            file.SaveAs(path);
+            var fileName = IsImage(file) ? Path.GetFileName(file.FileName) : null;
+            if (fileName != null)
+            {
+                // store the file inside ~/project folder(Img)
+                var path = Path.Combine(Server.MapPath("~/images/products"), fileName);
+                file.SaveAs(path);
+            }
 
             Item p = db.Items.Find(code);
             var Name = Request["pname"];
@@ -234,7 +252,8 @@ namespace Howdy.Controllers
             p.Description = desc;
             p.Price = price;
             p.Discount = discount;
-            p.image = "\\images\\products\\" + fileName;
+            if (fileName != null)
+                p.image = "\\images\\products\\" + fileName;
 
             db.SaveChanges();
             return View("AllProducts", db.Items.ToList());
@@ -244,8 +263,13 @@ namespace Howdy.Controllers
         [HttpPost]
         public ActionResult Update_Category(HttpPostedFileBase file, int id)
         {
+            var Name = Request["cname"];
 
-            if (file != null)
+            Category p = db.Categories.Find(id);
+
+            p.Cat_Name = Name;
+
+            if (IsImage(file))
             {
 
                 // extract only the fielname
@@ -253,19 +277,12 @@ namespace Howdy.Controllers
                 // store the file inside ~/project folder(Img)
                 var path = Path.Combine(Server.MapPath("~/images/Categories"), fileName);
                 file.SaveAs(path);
-                var Name = Request["cname"];
-
-                Category p = db.Categories.Find(id);
-
-                p.Cat_Name = Name;
 
                 p.Cat_Image = "\\images\\Categories\\" + fileName;
-                db.SaveChanges();
-                
-                return View("AllCategories", db.Categories.ToList());
-                
             }
-            return View("Category");
+            db.SaveChanges();
+
+            return View("AllCategories", db.Categories.ToList());
 
         }
 
@@ -297,7 +314,7 @@ namespace Howdy.Controllers
                 obj.Price = s.qty_price;
                 v = new Item();
                 v = db.Items.SingleOrDefault(x => x.Name == s.item_name);
-                obj.Product_id = v.Product_id;
+                obj.Product_id = v?.Product_id;
                 db.Ordered_Product.Add(obj);
                 db.SaveChanges();
             }
