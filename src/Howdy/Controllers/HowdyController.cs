@@ -19,15 +19,13 @@ namespace Howdy.Controllers
         {
 
             List<Category> list_new = new List<Category>();
-            List<Category> list = new List<Category>();
-
-            list = db.Categories.ToList();
+            List<Category> list = db.Categories.ToList();
 
             for (int i = 0; i < list.Count; i++)
             {
                 list[i].Items = null;
             }
-            Category cobj = new Category();
+            Category cobj;
             for (int i = 0; i < list.Count; i++)
             {
                 cobj = new Category();

@@ -14,15 +14,13 @@ namespace Howdy.Controllers
         public List<Item> Get()
         {
             List<Item> list_new = new List<Item>();
-            List<Item> list = new List<Item>();
-
-            list = db.Items.ToList();
+            List<Item> list = db.Items.ToList();
 
             for (int i = 0; i < list.Count; i++)
             {
                 list[i].Ordered_Product = null;
             }
-            Item pobj = new Item();
+            Item pobj;
             for (int i = 0; i < list.Count; i++)
             {
                 pobj = new Item();

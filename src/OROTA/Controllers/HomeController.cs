@@ -212,8 +212,7 @@ namespace Howdy.Controllers
         public ActionResult DeleteCategory(int id)
         {
             Category c = db.Categories.First(it => it.Cat_Id == id);
-            List<Item> itemsOfCategory = new List<Item>();
-            itemsOfCategory = db.Items.Where(q => q.Cat_Id == id).ToList();
+            List<Item> itemsOfCategory = db.Items.Where(q => q.Cat_Id == id).ToList();
 
             foreach (Item row in itemsOfCategory)
             {
@@ -289,8 +288,7 @@ namespace Howdy.Controllers
         [HttpPost]
         public ActionResult CheckProduct(int p)
         {
-            List<Ordered_Product> objects = new List<Ordered_Product>();
-            objects = db.Ordered_Product.Where(x => x.Order_id == p).ToList();
+            List<Ordered_Product> objects = db.Ordered_Product.Where(x => x.Order_id == p).ToList();
             return View("OrderItems", objects);
         }
 
@@ -303,7 +301,7 @@ namespace Howdy.Controllers
             db.Orders.Add(o);
             db.SaveChanges();
             Ordered_Product obj;
-            Item v = new Item();
+            Item v;
             foreach (var s in objct.pi)
             {
                 obj = new Ordered_Product();
@@ -312,7 +310,6 @@ namespace Howdy.Controllers
                 obj.Product_Name = s.item_name;
                 obj.Quantity = s.item_qty;
                 obj.Price = s.qty_price;
-                v = new Item();
                 v = db.Items.SingleOrDefault(x => x.Name == s.item_name);
                 obj.Product_id = v?.Product_id;
                 db.Ordered_Product.Add(obj);
