@@ -141,11 +141,11 @@ namespace Howdy.Controllers
                 file.SaveAs(path);
                 var Name = Request["cname"];
                 var code = int.Parse(Request["code"]);
-                Category p = new Category();
-                p.Cat_Id = code;
-                p.Cat_Name = Name;
-                p.Cat_Image = "\\images\\Categories\\" + fileName;
-                db.Categories.Add(p);
+                Category c = new Category();
+                c.Cat_Id = code;
+                c.Cat_Name = Name;
+                c.Cat_Image = "\\images\\Categories\\" + fileName;
+                db.Categories.Add(c);
                 db.SaveChanges();
                 return View("Category");
             }
@@ -264,9 +264,9 @@ namespace Howdy.Controllers
         {
             var Name = Request["cname"];
 
-            Category p = db.Categories.Find(id);
+            Category c = db.Categories.Find(id);
 
-            p.Cat_Name = Name;
+            c.Cat_Name = Name;
 
             if (IsImage(file))
             {
@@ -277,7 +277,7 @@ namespace Howdy.Controllers
                 var path = Path.Combine(Server.MapPath("~/images/Categories"), fileName);
                 file.SaveAs(path);
 
-                p.Cat_Image = "\\images\\Categories\\" + fileName;
+                c.Cat_Image = "\\images\\Categories\\" + fileName;
             }
             db.SaveChanges();
 
